@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LoadSceneOnClick : MonoBehaviour
+{
+	public string SceneName;
+
+	void OnClick()
+	{
+		Application.LoadLevel(SceneName);
+	}
+}
