@@ -303,9 +303,8 @@ public class GameManager : MonoBehaviour
 	void HandleOnNegativeLetter (Vector3 itemPos)
 	{
 		Instantiate(TimeLost, itemPos, Quaternion.identity);
-		// AddTime receives TimeDecrement unchanged, so any time penalty depends on how RadialClock
-		// handles this value.
-		RadialClock.AddTime(TimeDecrement);
+		// A negative amount takes TimeDecrement seconds off the clock.
+		RadialClock.AddTime(-TimeDecrement);
 	}
 
 	void HandleRadialClockOnTimeOver ()

@@ -12,6 +12,10 @@ public class PickableItem : MonoBehaviour
 	
 	public AudioClip DestroyWithAnimationAudioClip;
 	public AudioClip DestroyWithoutAnimationAudioClip;
+
+	public float FollowSpeed = 5f;
+
+	private Transform _followTarget;
 	
 	/// <summary>
 	/// Fires for any collider, including walls and the magnet, not only the player.
@@ -20,6 +24,23 @@ public class PickableItem : MonoBehaviour
 	{
 		if(OnItemPicked != null)
 		OnItemPicked(collider, other);
+	}
+	
+	void Update()
+	{
+		// Closes a share of the distance each frame until the target picks it.
+		if(_followTarget)
+			transform.position = transform.position + (_followTarget.position - transform.position) * (FollowSpeed * Time.deltaTime);
+	}
+	
+	void StopFalling()
+	{
+		GetComponent<Rigidbody>().isKinematic = true;
+	}
+	
+	void StartFollow(Transform target)
+	{
+		_followTarget = target;
 	}
 	
 	public void DestroyWithAnimation()
