@@ -32,6 +32,8 @@ public class RadialClock : MonoBehaviour
 
     public void ResumeTimer()
     {
+        // Cancels first, as AddTime may already have restarted the ticks.
+        CancelInvoke();
         InvokeRepeating("Step", 1, 1);
     }
 
