@@ -53,11 +53,9 @@ namespace UnityEngine
 			foreach (Collider solid in Physics.Colliders().Where(c => !c.isTrigger && c.Meets(this)))
 			{
 				float ahead = solid.bounds.center[axis] - bounds.center[axis];
-				if (ahead * distance <= 0 || !Overlaps(solid, 1 - axis, Skin))
+				if (ahead * distance <= 0 || !Overlaps(solid, 1 - axis, Skin) || Overlaps(solid, axis, Skin))
 					continue;
 				float gap = Math.Max(0, Math.Abs(ahead) - bounds.extents[axis] - solid.bounds.extents[axis]);
-				if (Overlaps(solid, axis, Skin))
-					continue;
 				distance = distance > 0 ? Math.Min(distance, gap) : Math.Max(distance, -gap);
 			}
 			return distance;
