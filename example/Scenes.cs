@@ -150,16 +150,8 @@ public static class Scenes
 
 		LevelChooserMenu chooser = levels.gameObject.AddComponent<LevelChooserMenu>();
 		chooser.Level1Button = Button("Level1Button", "Forest", -200, 80, levels.gameObject);
-		chooser.Level2Button = Sprite("Level2Button", 0, 80, levels.gameObject).gameObject.AddComponent<UIButton>();
-		chooser.Level2ButtonBg = chooser.Level2Button.GetComponent<UISprite>();
-		chooser.Level2ButtonBg.spriteName = "button_locked";
-		chooser.Level2Label = Label("Level2Label", "Beach", 0, -30, chooser.Level2Button.gameObject);
-		chooser.Level2Label.enabled = false;
-		chooser.Level3Button = Sprite("Level3Button", 200, 80, levels.gameObject).gameObject.AddComponent<UIButton>();
-		chooser.Level3ButtonBg = chooser.Level3Button.GetComponent<UISprite>();
-		chooser.Level3ButtonBg.spriteName = "button_locked";
-		chooser.Level3Label = Label("Level3Label", "City", 0, -30, chooser.Level3Button.gameObject);
-		chooser.Level3Label.enabled = false;
+		chooser.Level2ButtonBg = LockedLevel("Level2", "Beach", 0, levels.gameObject, out chooser.Level2Button, out chooser.Level2Label);
+		chooser.Level3ButtonBg = LockedLevel("Level3", "City", 200, levels.gameObject, out chooser.Level3Button, out chooser.Level3Label);
 		chooser.Part1Button = Button("Part1Button", "Part 1", 0, 0, levels.gameObject);
 		chooser.Part2Button = Button("Part2Button", "Part 2", 0, -50, levels.gameObject);
 		chooser.Part3Button = Button("Part3Button", "Part 3", 0, -100, levels.gameObject);
@@ -181,6 +173,17 @@ public static class Scenes
 		SendMessageToGameObjectButton scroll = creditsButton.AddComponent<SendMessageToGameObjectButton>();
 		scroll.TheGameObject = creditsText.gameObject;
 		scroll.TheMessage = "StartScroll";
+	}
+
+	// A level button whose background and hidden label LevelChooserMenu changes once unlocked.
+	private static UISprite LockedLevel(string name, string text, float x, GameObject parent, out UIButton button, out UILabel label)
+	{
+		UISprite background = Sprite(name + "Button", x, 80, parent);
+		background.spriteName = "button_locked";
+		button = background.gameObject.AddComponent<UIButton>();
+		label = Label(name + "Label", text, 0, -30, background.gameObject);
+		label.enabled = false;
+		return background;
 	}
 
 	private static void Tutorial()

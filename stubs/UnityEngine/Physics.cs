@@ -50,7 +50,7 @@ namespace UnityEngine
 		// How far the box may go along the axis before a solid box ahead stops it.
 		private float Sweep(int axis, float distance)
 		{
-			foreach (Collider solid in Physics.Colliders().Where(c => !c.isTrigger && c.Meets(this)))
+			foreach (Collider solid in Physics.Active<Collider>().Where(c => !c.isTrigger && c.Meets(this)))
 			{
 				float ahead = solid.bounds.center[axis] - bounds.center[axis];
 				if (ahead * distance <= 0 || !Overlaps(solid, 1 - axis, Skin) || Overlaps(solid, axis, Skin))
@@ -73,16 +73,17 @@ namespace UnityEngine
 			Ignored[layer1, layer2] = Ignored[layer2, layer1] = ignore;
 		}
 
-		internal static List<Collider> Colliders()
+		// The components of the type on active objects.
+		internal static List<T> Active<T>() where T : Component
 		{
-			return Engine.Objects.Where(go => go.activeInHierarchy).SelectMany(go => go._components.OfType<Collider>()).ToList();
+			return Engine.Objects.Where(go => go.activeInHierarchy).SelectMany(go => go._components.OfType<T>()).ToList();
 		}
 
 		// Moves rigid bodies, then sends OnTriggerEnter to both objects of each new trigger contact
 		// that a rigid body or character controller is part of.
 		internal static void Step()
 		{
-			foreach (Rigidbody body in Engine.Objects.Where(go => go.activeInHierarchy).SelectMany(go => go._components.OfType<Rigidbody>()).ToList())
+			foreach (Rigidbody body in Active<Rigidbody>())
 			{
 				if (body.isKinematic)
 					continue;
@@ -90,7 +91,7 @@ namespace UnityEngine
 				body.transform.Translate(body.velocity * Time.deltaTime);
 			}
 
-			List<Collider> colliders = Colliders();
+			List<Collider> colliders = Active<Collider>();
 			HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
