@@ -45,11 +45,14 @@ public class LevelCompleteMenu : MonoBehaviour
     void GotoNextLevel(GameObject go)
     {
         PlayerPrefs.SetInt("CurrentStage", 0);
-        PlayerPrefs.Save();
 
         int currentLevel = PlayerPrefs.GetInt("CurrentLevel");
         // Level 3 wraps to level 1, so 3 goes back to 1.
         int nextLevel = currentLevel < 3 ? currentLevel + 1 : 1;
+
+        // Saved before the next level starts, so quitting during its splash keeps the unlock.
+        PlayerPrefs.SetInt("Unlocked_" + nextLevel + "_0", 1);
+        PlayerPrefs.Save();
 
         Application.LoadLevel("Level" + nextLevel);
     }
@@ -59,7 +62,7 @@ public class LevelCompleteMenu : MonoBehaviour
         int currentLevel = PlayerPrefs.GetInt("CurrentLevel");
         int nextLevel = currentLevel < 3 ? currentLevel + 1 : 1;
 
-        // Only Quit saves the next level's unlock; Next level only resets the stage.
+        // Saves the next level's unlock, as Next level does.
         PlayerPrefs.SetInt("Unlocked_" + nextLevel + "_0", 1);
         PlayerPrefs.Save();
 

@@ -252,7 +252,8 @@ public class JobTests
 		Assert.False(Shown("Player"));
 		Run("click PlayAgain");
 		Assert.Equal(2, Application.loadedLevel);
-		Assert.Equal(0, PlayerPrefs.GetInt("Unlocked_1_0"));
+		// Saved before the next level's stage starts, so quitting during its splash keeps it.
+		Assert.Equal(1, PlayerPrefs.GetInt("Unlocked_1_0"));
 	}
 
 	[Fact]
