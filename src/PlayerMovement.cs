@@ -73,7 +73,9 @@ public class PlayerMovement : MonoBehaviour
 		else
 		{
 			// Gravity builds up only when no jump is ramping; without this, jumps would keep
-			// rising.
+			// rising. On the ground it starts again from nothing.
+			if (_charController.isGrounded)
+				_gravity = Vector3.zero;
 			_gravity += mass * Physics.gravity * Time.deltaTime;
 		}
 
