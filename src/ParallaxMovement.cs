@@ -13,6 +13,8 @@ public class ParallaxMovement : MonoBehaviour
         // Farther layers follow the camera more: 20 units deep with a far plane of 100 gives 0.2.
         this._parallaxAmount = 
             Mathf.Abs(this._cameraTransf.position.z - this.transform.position.z) / Camera.main.farClipPlane;
+        // The camera's start counts as no movement.
+        this._lastCameraX = this._cameraTransf.position.x;
     }
 
     void LateUpdate()
