@@ -8,8 +8,8 @@ public class TimeLost : MonoBehaviour
     {
         Sequence mySequence = new Sequence(new SequenceParms().OnComplete(new TweenDelegate.TweenCallback(AutoDestroy)));
 
-        // Target is built from world position but set as local position.
-        mySequence.Insert(0, HOTween.To(transform, 0.5f, new TweenParms().Prop("localPosition", new Vector3(transform.position.x, transform.position.y + 50, transform.position.z))));
+        // Rises 50 units above where it was spawned.
+        mySequence.Insert(0, HOTween.To(transform, 0.5f, new TweenParms().Prop("localPosition", new Vector3(transform.localPosition.x, transform.localPosition.y + 50, transform.localPosition.z))));
         mySequence.Insert(0, HOTween.To(transform, 0.5f, new TweenParms().Prop("localScale", new Vector3(1.1f, 1.1f, 1.1f))));
 
         // Shrinks almost to zero after the rise, then the object destroys itself at 0.8 seconds.
