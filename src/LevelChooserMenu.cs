@@ -100,10 +100,10 @@ public class LevelChooserMenu : MonoBehaviour
         HOTween.From(Part2Button.transform, 0.5f, new TweenParms().Prop("position", new PlugVector3Y(buttonPos.y - 70)));
         HOTween.From(Part3Button.transform, 0.5f, new TweenParms().Prop("position", new PlugVector3Y(buttonPos.y - 70)));
 
-        // Despite the names, these flags are parts 2 and 3 of the selected level, indexed 1 and 2.
-        int level2Unlocked = PlayerPrefs.GetInt("Unlocked_" + _levelSelected + "_1");
+        // Parts 2 and 3 of the selected level are indexed 1 and 2.
+        int part2Unlocked = PlayerPrefs.GetInt("Unlocked_" + _levelSelected + "_1");
 
-        if(level2Unlocked == 1)
+        if(part2Unlocked == 1)
         {
             Part2Lock.enabled = false;
 
@@ -118,9 +118,9 @@ public class LevelChooserMenu : MonoBehaviour
             UIEventListener.Get(Part2Button.gameObject).onClick = null;
         }
 
-        int level3Unlocked = PlayerPrefs.GetInt("Unlocked_" + _levelSelected + "_2");
+        int part3Unlocked = PlayerPrefs.GetInt("Unlocked_" + _levelSelected + "_2");
 
-        if (level3Unlocked == 1)
+        if (part3Unlocked == 1)
         {
             Part3Lock.enabled = false;
 
