@@ -14,7 +14,7 @@ public class HoverBehavior : MonoBehaviour
     private bool _isActive = true;
     private Vector3 _initPosition;
     private float _counter;
-    private int _signal;
+    private int _sign;
     private float _twoPI = Mathf.PI * 2;
 
     #endregion
@@ -26,10 +26,10 @@ public class HoverBehavior : MonoBehaviour
         // The circle is centred on the spawn position; later moves of the object are overwritten
         // each step.
         _initPosition = this.transform.position;
-        int[] signals = new int[2] { -1, 1 };
+        int[] signs = new int[2] { -1, 1 };
         // A random sign of 1 or -1 starts the circle at the top or the bottom point. Negating both
         // axes keeps the direction of travel.
-        this._signal = signals[UnityEngine.Random.Range(0, signals.Length)];
+        this._sign = signs[UnityEngine.Random.Range(0, signs.Length)];
     }
 
     void FixedUpdate()
@@ -40,8 +40,8 @@ public class HoverBehavior : MonoBehaviour
         this._counter += this.hoverSpeed;
         
         Vector3 hoverPos = _initPosition;
-        hoverPos.x += this._signal * hoverRadius * Mathf.Sin(this._counter);
-        hoverPos.y += this._signal * hoverRadius * Mathf.Cos(this._counter);
+        hoverPos.x += this._sign * hoverRadius * Mathf.Sin(this._counter);
+        hoverPos.y += this._sign * hoverRadius * Mathf.Cos(this._counter);
         this.transform.position = hoverPos;
 
         if (this._counter >= this._twoPI)
