@@ -33,10 +33,9 @@ public class LettersManager : PickableItemsSpawner
 	public void StartNewWord(string word)
 	{
 		_goodCharacters = word.ToCharArray();
-		string characters = ALPHABET;
 		// Splitting the alphabet on the word's letters and rejoining removes them; for "CAT" this
 		// leaves 23 letters.
-		characters = String.Concat(characters.Split(_goodCharacters,System.StringSplitOptions.RemoveEmptyEntries));
+		string characters = String.Concat(ALPHABET.Split(_goodCharacters,System.StringSplitOptions.RemoveEmptyEntries));
 		_badCharacters = characters.ToCharArray();
 
 		WordIndicator.StartNewWord(word);
