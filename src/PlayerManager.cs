@@ -19,7 +19,7 @@ public class PlayerManager : MonoBehaviour
         CancelInvoke("DeactivateShield");                                                               //Cancel function DeactivateShield()
         // The method is found by name, so renaming DeactivateShield breaks this with no compile
         // error.
-        Invoke("DeactivateShield", ShieldDuration);                                                     //Affter ShieldDuration time call function DeactivateShield()
+        Invoke("DeactivateShield", ShieldDuration);                                                     //After ShieldDuration time call function DeactivateShield()
     }
 
     //Function that will be called when player takes the magnet
@@ -28,22 +28,22 @@ public class PlayerManager : MonoBehaviour
         Magnet.SetActive(true);                                                                         //Activate game magnet
         // Same restart rule as the shield; the magnet timer runs on its own.
         CancelInvoke("DeactivateMagnet");                                                               //Cancel function DeactivateMagnet()
-        Invoke("DeactivateMagnet", MagnetDuration);                                                     //Affter MagnetDuration time call function DeactivateMagnet()
+        Invoke("DeactivateMagnet", MagnetDuration);                                                     //After MagnetDuration time call function DeactivateMagnet()
     }
 
-    //Function that will be called when player collide with the ostab
+    //Function that will be called when the game ends
     public void Stop()
     {
         gameObject.SetActive(false);
     }
 
-    //Function thet deactivate Shield
+    //Function that deactivates Shield
     void DeactivateShield()
     {
         Shield.SetActive(false);
     }
 
-    //Function thet deactivate Magnet
+    //Function that deactivates Magnet
     void DeactivateMagnet()
     {
         Magnet.SetActive(false);

@@ -9,8 +9,8 @@ public class PlayerMovement : MonoBehaviour
 {
 	public float mass = 100f; // defines the character mass
 	public float moveSpeed = 400f;
-	public float maxJumpSpeed = 400f;   // defines the jump speed
-	public float startJumpSpeed = 200f;   // defines the jump speed
+	public float maxJumpSpeed = 400f;   // defines the highest jump speed
+	public float startJumpSpeed = 200f;   // defines the speed a jump starts at
 	public float speedIncFactor = 50f;
 	public float mobileSpeedMultiplier = 1.3f;
 
